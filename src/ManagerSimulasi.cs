@@ -1,0 +1,85 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Simulation menu choosing between single-note and multi-note modes.
+/// </summary>
+public class ManagerSimulasi : MonoBehaviour {
+	public Animator btnSatuan;
+	public Animator btnBanyak;
+	public Button btnSatuan2, btnBanyak2, btnBack;
+	public GameObject menuAwal, menuSimulasi, menuSatuan, menuBanyak, menuPilih;
+	bool satuan, banyak;
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	/// <summary>
+	/// Only the other button and Back are locked; this button itself stays interactable, so a
+	/// second tap during the 0.45 s wait starts another coroutine.
+	/// </summary>
+	IEnumerator delaybtnSatuan(){
+		btnSatuan.enabled = true;
+		satuan = btnSatuan.GetBool ("satuan");
+		// Flipped bool stays until backToNormal restores it from satuan.
+		btnSatuan.SetBool ("satuan", !satuan);
+		btnBanyak2.interactable = false;
+		btnBack.interactable = false;
+
+		yield return new WaitForSeconds (0.45f);
+		menuSatuan.SetActive (true);
+		menuPilih.SetActive (false);
+		btnBanyak2.interactable = true;
+		btnBack.interactable = true;
+	}
+
+	public void btn_satuan () {
+		StartCoroutine (delaybtnSatuan ());
+	}
+
+	public void backToNormal () {
+		btnSatuan.SetBool ("satuan", satuan);
+	}
+
+	/// <summary>
+	/// Mirror of delaybtnSatuan for the multi-note menu with its own saved bool.
+	/// </summary>
+	IEnumerator delaybtnBanyak(){
+		btnBanyak.enabled = true;
+		banyak = btnBanyak.GetBool ("banyak");
+		btnBanyak.SetBool ("banyak", !banyak);
+		btnSatuan2.interactable = false;
+		btnBack.interactable = false;
+
+		yield return new WaitForSeconds (0.45f);
+		menuBanyak.SetActive (true);
+		menuPilih.SetActive (false);
+		btnSatuan2.interactable = true;
+		btnBack.interactable = true;
+	}
+
+	public void btn_banyak () 
+	{
+		StartCoroutine (delaybtnBanyak ());
+	}
+
+	public void backToNormalBanyak () {
+		btnBanyak.SetBool ("banyak", banyak);
+	}
+	public void back()
+	{
+		menuAwal.SetActive (true);
+		menuSimulasi.SetActive (false);
+	}
+
+}
