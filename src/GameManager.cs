@@ -32,8 +32,12 @@ public class GameManager : MonoBehaviour
 	public GameObject note3;
 	public GameObject note4;
 
+	// Seconds a note falls before it reaches its activator.
+	public float noteLead = 2f;
+
 	bool pauseGame = false;
 	bool kondisiPause;
+	int noteIndex = 0;
 
 	private void Start()
     {
@@ -87,9 +91,18 @@ public class GameManager : MonoBehaviour
 
     private void Update()
     {
+		// The run is won once the playing song's clip has played to its end.
+		AudioSource lagu = PlayerPrefs.GetInt("Judul") == 2 ? lagu2 : PlayerPrefs.GetInt("Judul") == 3 ? lagu3 : lagu1;
+		if (Time.timeSinceLevelLoad >= lagu.clip.length)
+		{
+			Win();
+		}
+
 		// kondisi pause
         if(PlayerPrefs.GetInt("Judul") == 1)
 		{
+			SpawnNotes();
+
 			// Escape toggles pause. Unpausing does not resume at once: it starts a 4 second
 			// countdown, and the song resumes only when the countdown ends.
 			if (Input.GetKeyDown(KeyCode.Escape))
@@ -248,6 +261,22 @@ public class GameManager : MonoBehaviour
 					Debug.Log("bukan");
 				}
 			}
+		}
+	}
+
+	// Makes a copy of its lane's note for each chart note that falls due, above the lane's activator,
+	// so that it reaches the activator at its chart time. Time.timeSinceLevelLoad is scaled time, so
+	// the chart's clock stands still while the game is paused.
+	private void SpawnNotes()
+	{
+		GameObject[] notes = { note1, note2, note3, note4 };
+		GameObject[] activators = { activator1, activator2, activator3, activator4 };
+		while (noteIndex < CanonRockRef.canonRockTime.Count && CanonRockRef.canonRockTime[noteIndex] - noteLead <= Time.timeSinceLevelLoad)
+		{
+			int lane = (int)CanonRockRef.canonRockNote[noteIndex] - 1;
+			float height = notes[lane].GetComponent<Note>().speed * (CanonRockRef.canonRockTime[noteIndex] - Time.timeSinceLevelLoad);
+			Instantiate(notes[lane], activators[lane].transform.position + new Vector3(0, height, 0), Quaternion.identity).SetActive(true);
+			noteIndex++;
 		}
 	}
 
