@@ -32,7 +32,6 @@ public static class Program
 	{
 		SceneManager.LoadScene("Menu");
 		Engine.Frame();
-		Engine.Frame();
 	}
 
 	/// <summary>Each command but show and wait takes one frame.</summary>

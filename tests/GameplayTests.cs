@@ -12,7 +12,6 @@ public class GameplayTests : Play
 	public GameplayTests()
 	{
 		StartSong(1);
-		Run("wait 0.02");
 		chart = Find("canon").GetComponent<CanonRock>();
 	}
 

@@ -141,12 +141,11 @@ public class JobTests : Play
 	[InlineData(3, 0, 100001, 2, "Manuk Dadali", "hs3")]
 	public void Results_ShowTheOutcomeTitleHighScoreAndBadges(int judul, int winlose, int score, int badges, string title, string highScore)
 	{
-		LoadResults();
 		PlayerPrefs.SetInt("Judul", judul);
 		PlayerPrefs.SetInt("Winlose", winlose);
 		PlayerPrefs.SetInt("Score", score);
 		PlayerPrefs.SetFloat("Suara", 0.5f);
-		Run("wait 0.02");
+		LoadResults();
 		Assert.Equal(winlose == 1, Shown("win"));
 		Assert.Equal(winlose == 0, Shown("lose"));
 		Assert.Equal(title, TextOf("judul"));
@@ -179,7 +178,7 @@ public class JobTests : Play
 		Assert.True(Shown("game"));
 	}
 
-	/// <summary>The results scene, loaded but not yet started.</summary>
+	/// <summary>The results scene, loaded and started.</summary>
 	static void LoadResults()
 	{
 		Engine.nextScene = "HighScore";

@@ -71,7 +71,7 @@ public class RulesTests
 		PlayerPrefs.SetInt("Judul", 2);
 		PlayerPrefs.SetInt("HighScore", 100);
 		PlayerPrefs.SetInt("HighScore2", 500);
-		PlayerPrefs.SetInt("Score", 500);
+		PlayerPrefs.SetInt("Score", 499);
 		game.Win();
 		Assert.Equal(500, PlayerPrefs.GetInt("HighScore2"));
 

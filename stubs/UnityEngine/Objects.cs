@@ -171,14 +171,7 @@ namespace UnityEngine
 			Time.scaled += step * Time.timeScale;
 			Time.sinceLoad += step * Time.timeScale;
 			Time.real += step;
-			foreach (MonoBehaviour behaviour in Behaviours())
-			{
-				if (!behaviour.started && Live(behaviour))
-				{
-					behaviour.started = true;
-					Send(behaviour, "Start");
-				}
-			}
+			StartAll();
 			foreach (MonoBehaviour behaviour in Behaviours())
 			{
 				if (behaviour.started && Live(behaviour))
@@ -207,6 +200,20 @@ namespace UnityEngine
 				nextScene = null;
 				Clear();
 				scenes[scene]();
+				StartAll();
+			}
+		}
+
+		/// <summary>Start, once, for each behaviour that is live; a new scene's run as it loads.</summary>
+		static void StartAll()
+		{
+			foreach (MonoBehaviour behaviour in Behaviours())
+			{
+				if (!behaviour.started && Live(behaviour))
+				{
+					behaviour.started = true;
+					Send(behaviour, "Start");
+				}
 			}
 		}
 
