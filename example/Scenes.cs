@@ -29,7 +29,6 @@ public static class Scenes
 
 		ManagerMenu menu = canvas.AddComponent<ManagerMenu>();
 		GameObject awal = menu.menuAwal = Obj("menuAwal", canvas);
-		menu.panelMenu = awal.AddComponent<Animator>();
 		menu.btnSimulasi = Anim(menu.btnSimulasi2 = Btn("Simulasi", awal, menu.btn_simulasi));
 		menu.btnMain = Anim(menu.btnMain2 = Btn("Main", awal, menu.btn_main));
 		menu.btnPengaturan = Anim(menu.btnPengaturan2 = Btn("Pengaturan", awal, menu.btn_pengaturan));
@@ -57,8 +56,6 @@ public static class Scenes
 		GameObject banyak = simulasi.menuBanyak = Obj("menuBanyak", menu.menuSimulasi, false);
 		SceneTrigger trigger = banyak.AddComponent<SceneTrigger>();
 		trigger.scene = "Menu";
-		trigger.ceksatu = banyak.AddComponent<Animator>();
-		trigger.satu = Clip("satu", 1);
 		trigger.PanelOff = Obj("pilihNot", banyak);
 		Btn("noteOne", trigger.PanelOff, trigger.SelectNoteOne);
 		Btn("noteTwo", trigger.PanelOff, trigger.SelectNoteTwo);
@@ -180,7 +177,6 @@ public static class Scenes
 		WinOrLose winOrLose = hasil.AddComponent<WinOrLose>();
 		HighscoreManager manager = hasil.AddComponent<HighscoreManager>();
 		manager.game = "Game";
-		manager.pindahKe = "Menu";
 		manager.win = winOrLose.win = Obj("win", hasil);
 		manager.lose = winOrLose.lose = Obj("lose", hasil);
 		manager.judulLagu = Obj("judul", hasil).AddComponent<Text>();

@@ -115,7 +115,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Plays nothing aloud: what it plays is written to the log.</summary>
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public AudioClip clip;
 		public float volume = 1;
@@ -137,12 +137,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>A box placed at its object's position; colliders touch when their boxes overlap.</summary>
-	public class Collider2D : Behaviour
+	public class Collider2D : Component
 	{
 		public Vector2 size = new Vector2(1, 1);
-		public Vector2 offset;
 
-		Vector2 center => new Vector2(transform.position.x + offset.x, transform.position.y + offset.y);
+		Vector2 center => transform.position;
 
 		public bool OverlapPoint(Vector2 point) => Math.Abs(point.x - center.x) <= size.x / 2 && Math.Abs(point.y - center.y) <= size.y / 2;
 
