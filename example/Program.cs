@@ -99,6 +99,15 @@ public static class Program
 			{
 				line += button.interactable ? " (button)" : " (button, locked)";
 			}
+			Vector3 local = o.transform.localPosition, at = o.transform.position;
+			if (local.x != 0 || local.y != 0)
+			{
+				line += string.Format(CultureInfo.InvariantCulture, " at ({0:0.00}, {1:0.00})", at.x, at.y);
+			}
+			if (o.GetComponent<Animator>() is Animator animator && animator.parameters.Any(b => b.Value))
+			{
+				line += " {" + string.Join(", ", animator.parameters.Where(b => b.Value).Select(b => b.Key)) + "}";
+			}
 			Console.WriteLine(line);
 			Show(o.transform, depth + 1);
 		}

@@ -61,6 +61,7 @@ public static class Scenes
 		Btn("noteTwo", trigger.PanelOff, trigger.SelectNoteTwo);
 		Btn("pindah", trigger.PanelOff, trigger.pindah);
 		Btn("up", trigger.PanelOff, trigger.up);
+		Btn("down", trigger.PanelOff, trigger.down);
 		ScreenSwitcher switcher = banyak.AddComponent<ScreenSwitcher>();
 		switcher.gambar = banyak;
 		switcher.MainScreen = trigger.PanelOff;

@@ -101,6 +101,7 @@ namespace UnityEngine
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
 		public void SetBool(string name, bool value) => bools[name] = value;
+		public IReadOnlyDictionary<string, bool> parameters => bools;
 	}
 
 	/// <summary>Missing art: a sprite with a name and nothing in it.</summary>
