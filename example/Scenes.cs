@@ -157,8 +157,8 @@ public static class Scenes
 
 	/// <summary>
 	/// A lane's activator, and the hidden note that GameManager copies for it. A note falls 5 a second
-	/// and is in the activator's zone 0.07 s either side of its time, less than half the 0.16 s
-	/// between two notes of one lane.
+	/// and is in the activator's zone from 0.04 s before its time to 0.08 s after, so two notes of one
+	/// lane, 0.16 s apart at the least, are never in it together.
 	/// </summary>
 	static GameObject Lane(GameManager game, int lane, out GameObject note)
 	{
