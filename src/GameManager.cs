@@ -112,6 +112,7 @@ public class GameManager : MonoBehaviour
 				if (pauseGame)
 				{
 					kondisiPause = true;
+					StopAllCoroutines();
 					Time.timeScale = 0;
 					lagu1.Pause();
 					pause.SetActive(true);
@@ -127,10 +128,10 @@ public class GameManager : MonoBehaviour
 			}
 
 			// A zero-direction raycast picks the 2D collider under the cursor. Clicks are handled
-			// only while kondisiPause is true: "ya" leaves to pindahScene and "tidak" resumes
-			// through the countdown.
+			// only while kondisiPause is true and only on a collider: "ya" leaves to pindahScene and
+			// "tidak" resumes through the countdown.
 			RaycastHit2D mouse = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-			if (Input.GetMouseButtonDown(0) && kondisiPause == true)
+			if (Input.GetMouseButtonDown(0) && kondisiPause == true && mouse.transform != null)
 			{
 				if (mouse.transform.gameObject.name == "ya")
 				{
@@ -150,6 +151,7 @@ public class GameManager : MonoBehaviour
 				else if (mouse.transform.gameObject.name == "tidak")
 				{
 					StartCoroutine(countdownTimer1(4));
+					pauseGame = false;
 					pause.SetActive(false);
 				}
 
@@ -170,6 +172,7 @@ public class GameManager : MonoBehaviour
 				if (pauseGame)
 				{
 					kondisiPause = true;
+					StopAllCoroutines();
 					Time.timeScale = 0;
 					lagu2.Pause();
 					pause.SetActive(true);
@@ -186,7 +189,7 @@ public class GameManager : MonoBehaviour
 			}
 
 			RaycastHit2D mouse = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-			if (Input.GetMouseButtonDown(0) && kondisiPause == true)
+			if (Input.GetMouseButtonDown(0) && kondisiPause == true && mouse.transform != null)
 			{
 				if (mouse.transform.gameObject.name == "ya")
 				{
@@ -202,6 +205,7 @@ public class GameManager : MonoBehaviour
 				else if (mouse.transform.gameObject.name == "tidak")
 				{
 					StartCoroutine(countdownTimer2(4));
+					pauseGame = false;
 					pause.SetActive(false);
 				}
 
@@ -221,6 +225,7 @@ public class GameManager : MonoBehaviour
 				if (pauseGame)
 				{
 					kondisiPause = true;
+					StopAllCoroutines();
 					Time.timeScale = 0;
 					lagu3.Pause();
 					pause.SetActive(true);
@@ -237,7 +242,7 @@ public class GameManager : MonoBehaviour
 			}
 
 			RaycastHit2D mouse = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-			if (Input.GetMouseButtonDown(0) && kondisiPause == true)
+			if (Input.GetMouseButtonDown(0) && kondisiPause == true && mouse.transform != null)
 			{
 				if (mouse.transform.gameObject.name == "ya")
 				{
@@ -253,6 +258,7 @@ public class GameManager : MonoBehaviour
 				else if (mouse.transform.gameObject.name == "tidak")
 				{
 					StartCoroutine(countdownTimer3(4));
+					pauseGame = false;
 					pause.SetActive(false);
 				}
 
@@ -535,11 +541,12 @@ public class GameManager : MonoBehaviour
 				
 				if (PlayerPrefs.GetInt("Judul") == 1)
 				{
-					pauseGame = !pauseGame;
+					pauseGame = true;
 
 					if (pauseGame)
 					{
 						kondisiPause = true;
+						StopAllCoroutines();
 						Time.timeScale = 0;
 						lagu1.Pause();
 						pause.SetActive(true);
@@ -548,11 +555,12 @@ public class GameManager : MonoBehaviour
 				}
 				if (PlayerPrefs.GetInt("Judul") == 2)
 				{
-					pauseGame = !pauseGame;
+					pauseGame = true;
 
 					if (pauseGame)
 					{
 						kondisiPause = true;
+						StopAllCoroutines();
 						Time.timeScale = 0;
 						lagu2.Pause();
 						pause.SetActive(true);
@@ -561,11 +569,12 @@ public class GameManager : MonoBehaviour
 				}
 				if (PlayerPrefs.GetInt("Judul") == 3)
 				{
-					pauseGame = !pauseGame;
+					pauseGame = true;
 
 					if (pauseGame)
 					{
 						kondisiPause = true;
+						StopAllCoroutines();
 						Time.timeScale = 0;
 						lagu3.Pause();
 						pause.SetActive(true);

@@ -262,6 +262,6 @@ public class HighscoreManager : MonoBehaviour
     //kasih bool musik.
     public void backToNormalMusik()
     {
-        btnHome.SetBool("gerak", musik);
+        btnMusik.SetBool("gerak", musik);
     }
 }

@@ -25,20 +25,22 @@ public class ManagerSimulasi : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the other button and Back are locked; this button itself stays interactable, so a
-	/// second tap during the 0.45 s wait starts another coroutine.
+	/// Both buttons and Back are locked for the 0.45 s wait, so a second tap cannot start another
+	/// coroutine.
 	/// </summary>
 	IEnumerator delaybtnSatuan(){
 		btnSatuan.enabled = true;
 		satuan = btnSatuan.GetBool ("satuan");
 		// Flipped bool stays until backToNormal restores it from satuan.
 		btnSatuan.SetBool ("satuan", !satuan);
+		btnSatuan2.interactable = false;
 		btnBanyak2.interactable = false;
 		btnBack.interactable = false;
 
 		yield return new WaitForSeconds (0.45f);
 		menuSatuan.SetActive (true);
 		menuPilih.SetActive (false);
+		btnSatuan2.interactable = true;
 		btnBanyak2.interactable = true;
 		btnBack.interactable = true;
 	}
@@ -58,12 +60,14 @@ public class ManagerSimulasi : MonoBehaviour {
 		btnBanyak.enabled = true;
 		banyak = btnBanyak.GetBool ("banyak");
 		btnBanyak.SetBool ("banyak", !banyak);
+		btnBanyak2.interactable = false;
 		btnSatuan2.interactable = false;
 		btnBack.interactable = false;
 
 		yield return new WaitForSeconds (0.45f);
 		menuBanyak.SetActive (true);
 		menuPilih.SetActive (false);
+		btnBanyak2.interactable = true;
 		btnSatuan2.interactable = true;
 		btnBack.interactable = true;
 	}

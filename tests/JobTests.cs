@@ -100,7 +100,13 @@ public class JobTests : Play
 
 		Program.Command("focus off");
 		Assert.Equal(0, Time.timeScale);
-		Run("tap tidak", "wait 4.02");
+		Run("tap");
+		Assert.DoesNotContain("Exception", log.ToString());
+		Run("tap tidak", "wait 2", "key Escape", "wait 3");
+		Assert.Equal(0, Time.timeScale);
+		Assert.False(song.isPlaying);
+		Assert.True(Shown("pause"));
+		Run("key Escape", "wait 4.02");
 		Assert.Equal(1, Time.timeScale);
 
 		Run("key Escape", "tap ya");

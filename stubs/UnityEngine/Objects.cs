@@ -94,6 +94,7 @@ namespace UnityEngine
 		}
 
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -237,6 +238,8 @@ namespace UnityEngine
 			routines.Add(routine);
 			Resume(routine);
 		}
+
+		internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(routine => routine.owner == owner);
 
 		static void Resume(Routine routine)
 		{
