@@ -534,14 +534,14 @@ public class GameManager : MonoBehaviour
 	{
 		try
 		{
-			// Only focus loss is handled here. Regaining focus does not resume the game; the
-			// player resumes from the pause panel.
-			if (!pausestatus)
+			// Only focus loss while not paused is handled here. Regaining focus does not resume
+			// the game; the player resumes from the pause panel.
+			if (!pausestatus && !pauseGame)
 			{
 				
 				if (PlayerPrefs.GetInt("Judul") == 1)
 				{
-					pauseGame = true;
+					pauseGame = !pauseGame;
 
 					if (pauseGame)
 					{
@@ -555,7 +555,7 @@ public class GameManager : MonoBehaviour
 				}
 				if (PlayerPrefs.GetInt("Judul") == 2)
 				{
-					pauseGame = true;
+					pauseGame = !pauseGame;
 
 					if (pauseGame)
 					{
@@ -569,7 +569,7 @@ public class GameManager : MonoBehaviour
 				}
 				if (PlayerPrefs.GetInt("Judul") == 3)
 				{
-					pauseGame = true;
+					pauseGame = !pauseGame;
 
 					if (pauseGame)
 					{
