@@ -414,29 +414,29 @@ public class GameManager : MonoBehaviour
 	private IEnumerator countdownTimer1(int resumetime)
 	{
 		float pausedEndTime = Time.realtimeSinceStartup + resumetime;
-		float number4 = Time.realtimeSinceStartup + 1;
-		float number3 = Time.realtimeSinceStartup + 2;
-		float number2 = Time.realtimeSinceStartup + 3;
-		float number1 = Time.realtimeSinceStartup + 4;
+		float threeEndTime = Time.realtimeSinceStartup + 1;
+		float twoEndTime = Time.realtimeSinceStartup + 2;
+		float oneEndTime = Time.realtimeSinceStartup + 3;
+		float goEndTime = Time.realtimeSinceStartup + 4;
 
 		while (Time.realtimeSinceStartup < pausedEndTime)
 		{
-			if (Time.realtimeSinceStartup <= number4)
+			if (Time.realtimeSinceStartup <= threeEndTime)
 			{
 				Counter.text = "3";
 			}
 
-			else if (Time.realtimeSinceStartup <= number3)
+			else if (Time.realtimeSinceStartup <= twoEndTime)
 			{
 				Counter.text = "2";
 			}
 
-			else if (Time.realtimeSinceStartup <= number2)
+			else if (Time.realtimeSinceStartup <= oneEndTime)
 			{
 				Counter.text = "1";
 			}
 
-			else if (Time.realtimeSinceStartup <= number1)
+			else if (Time.realtimeSinceStartup <= goEndTime)
 			{
 				Counter.text = "GO!!!";
 			}
@@ -455,29 +455,29 @@ public class GameManager : MonoBehaviour
 	private IEnumerator countdownTimer2(int resumetime)
 	{
 		float pausedEndTime = Time.realtimeSinceStartup + resumetime;
-		float number4 = Time.realtimeSinceStartup + 1;
-		float number3 = Time.realtimeSinceStartup + 2;
-		float number2 = Time.realtimeSinceStartup + 3;
-		float number1 = Time.realtimeSinceStartup + 4;
+		float threeEndTime = Time.realtimeSinceStartup + 1;
+		float twoEndTime = Time.realtimeSinceStartup + 2;
+		float oneEndTime = Time.realtimeSinceStartup + 3;
+		float goEndTime = Time.realtimeSinceStartup + 4;
 
 		while (Time.realtimeSinceStartup < pausedEndTime)
 		{
-			if (Time.realtimeSinceStartup <= number4)
+			if (Time.realtimeSinceStartup <= threeEndTime)
 			{
 				Counter.text = "3";
 			}
 
-			else if (Time.realtimeSinceStartup <= number3)
+			else if (Time.realtimeSinceStartup <= twoEndTime)
 			{
 				Counter.text = "2";
 			}
 
-			else if (Time.realtimeSinceStartup <= number2)
+			else if (Time.realtimeSinceStartup <= oneEndTime)
 			{
 				Counter.text = "1";
 			}
 
-			else if (Time.realtimeSinceStartup <= number1)
+			else if (Time.realtimeSinceStartup <= goEndTime)
 			{
 				Counter.text = "GO!!!";
 			}
@@ -494,29 +494,29 @@ public class GameManager : MonoBehaviour
 	private IEnumerator countdownTimer3(int resumetime)
 	{
 		float pausedEndTime = Time.realtimeSinceStartup + resumetime;
-		float number4 = Time.realtimeSinceStartup + 1;
-		float number3 = Time.realtimeSinceStartup + 2;
-		float number2 = Time.realtimeSinceStartup + 3;
-		float number1 = Time.realtimeSinceStartup + 4;
+		float threeEndTime = Time.realtimeSinceStartup + 1;
+		float twoEndTime = Time.realtimeSinceStartup + 2;
+		float oneEndTime = Time.realtimeSinceStartup + 3;
+		float goEndTime = Time.realtimeSinceStartup + 4;
 
 		while (Time.realtimeSinceStartup < pausedEndTime)
 		{
-			if (Time.realtimeSinceStartup <= number4)
+			if (Time.realtimeSinceStartup <= threeEndTime)
 			{
 				Counter.text = "3";
 			}
 
-			else if (Time.realtimeSinceStartup <= number3)
+			else if (Time.realtimeSinceStartup <= twoEndTime)
 			{
 				Counter.text = "2";
 			}
 
-			else if (Time.realtimeSinceStartup <= number2)
+			else if (Time.realtimeSinceStartup <= oneEndTime)
 			{
 				Counter.text = "1";
 			}
 
-			else if (Time.realtimeSinceStartup <= number1)
+			else if (Time.realtimeSinceStartup <= goEndTime)
 			{
 				Counter.text = "GO!!!";
 			}
